@@ -274,7 +274,7 @@ namespace FileViewNet
             FileSystem.FileClose(fileNo);
         }
 
-        private void CheckBox1_Click(object sender, EventArgs e)
+        private void CheckBox1_CheckedChanged(object sender, EventArgs e)
         {
             if ((CheckBox1.Checked))
             {
@@ -286,7 +286,7 @@ namespace FileViewNet
             }
         }
 
-        private void CheckBox2_Click(object sender, EventArgs e)
+        private void CheckBox2_CheckedChanged(object sender, EventArgs e)
         {
         }
 
