@@ -55,7 +55,7 @@ static int map_path(const char *in, char *out)
     if (!in) in = "";
     for (i = 0; in[i] && j < MAXP - 1; i++) tmp[j++] = in[i] == '\\' ? '/' : in[i];
     tmp[j] = 0;
-    if (tmp[0] == '/' && tmp[1] == '/' && tmp[2] != '/') {
+    if (in[0] == '\\' && in[1] == '\\') {
         const char *rest = tmp + 2, *slash = strchr(rest, '/');
         size_t n = slash ? (size_t)(slash - rest) : strlen(rest);
         snprintf(pc, sizeof pc, "%.*s", (int)n, rest);
