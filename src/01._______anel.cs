@@ -337,7 +337,7 @@ namespace FileViewNet
       if ( ( CompareString(Label1.Text, "", true) != 0 ) & (Microsoft.VisualBasic.Strings.InStr(1, Label1.Text, "]の処理をNetViewに依頼しました", CompareMethod.Text) == 0 ) ) {
         // Only copy and move, or no menu at all, may run on a machine without NetView; any other
         // menu is refused and cleared.
-        if ( ( CompareString(WMenu, "", true) != 0 ) & ( CompareString(WMenu, "複写", true) != 0 ) & ( CompareString(WMenu, "移動", true) != 0 ) ) {
+        if ( ( CompareString(WMenu, "", true) != 0 ) & ( CompareString(WMenu, "ファイルコピー", true) != 0 ) & ( CompareString(WMenu, "ファイル移動", true) != 0 ) ) {
           Label1.Text = SendPC + "は" + WMenu + "の処理は出来ません";
           WMenu = "";
         }

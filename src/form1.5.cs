@@ -29,6 +29,15 @@ namespace FileViewNet
         private void MenuExe(string Shori)
         {
             string WFrom = "";
+            if (Operators.CompareString(WMenu, "ファイル名変更", true) == 0)
+            {
+                SHFileExe(FileViewNet_Module1.FO_RENAME, ValidateDir(fPath) + WDFListBefor + "\0", ValidateDir(fPath) + WDFListAfter + "\0");
+                WDFListAfter = "";
+                WMenu = "";
+                vbGetFileList();
+                return;
+            }
+
             if (WFolda == null || WFolda.Length == 0)
             {
                 Label1.Text = Label1.Text + "ファイルが選択されていない";
@@ -54,16 +63,7 @@ namespace FileViewNet
                 return;
             }
 
-            if (Operators.CompareString(WMenu, "ファイル削除", true) == 0)
-            {
-                SHFileExe(FileViewNet_Module1.FO_DELETE, WFrom, "");
-            }
-            else if (Operators.CompareString(WMenu, "ファイル名変更", true) == 0)
-            {
-                SHFileExe(FileViewNet_Module1.FO_RENAME, ValidateDir(fPath) + WDFListBefor + "\0", ValidateDir(fPath) + WDFListAfter + "\0");
-                WDFListAfter = "";
-            }
-
+            SHFileExe(FileViewNet_Module1.FO_DELETE, WFrom, "");
             WMenu = "";
             vbGetFileList();
         }
@@ -91,15 +91,27 @@ namespace FileViewNet
             vbGetFileList();
         }
 
+        /// <summary>
+        /// SHFileOperation for each name of the NUL-separated WFrom (Mono's marshalling ends a string
+        /// at its first NUL, so the names are passed one at a time).
+        /// </summary>
         private void SHFileExe(short WFunc, string WFrom, string WTo)
         {
-            var WOp = new FileViewNet_Module1.SHFILEOPSTRUCT();
-            WOp.hWnd = 0;
-            WOp.wFunc = WFunc;
-            WOp.pFrom = WFrom + "\0";
-            WOp.pTo = WTo + "\0";
-            WOp.fFlags = (short)(FileViewNet_Module1.FOF_ALLOWUNDO | FileViewNet_Module1.FOF_NOCONFIRMATION | FileViewNet_Module1.FOF_NOCONFIRMMKDIR);
-            int WRet = FileViewNet_Module1.SHFileOperation(ref WOp);
+            int WRet = 0;
+            foreach (string WName in Strings.Split(WFrom, "\0"))
+            {
+                var WOp = new FileViewNet_Module1.SHFILEOPSTRUCT();
+                WOp.hWnd = 0;
+                WOp.wFunc = WFunc;
+                WOp.pFrom = WName + "\0\0";
+                WOp.pTo = WTo + "\0";
+                WOp.fFlags = (short)(FileViewNet_Module1.FOF_ALLOWUNDO | FileViewNet_Module1.FOF_NOCONFIRMATION | FileViewNet_Module1.FOF_NOCONFIRMMKDIR);
+                if (Operators.CompareString(WName, "", true) != 0 & WRet == 0)
+                {
+                    WRet = FileViewNet_Module1.SHFileOperation(ref WOp);
+                }
+            }
+
             Label1.Text = "[" + WMenu + "] " + ((WRet == 0) ? "終了" : "エラー " + FileViewNet_Module1.WGetErrMsg(ref WRet));
         }
 

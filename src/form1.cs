@@ -180,12 +180,16 @@ namespace FileViewNet
 					__ListView1.DoubleClick -= ListView1_DoubleClick;
 					__ListView1.SelectedIndexChanged -= ListView1_SelectedIndexChanged;
 					__ListView1.ItemActivate -= ListView1_ItemActivate;
+					__ListView1.BeforeLabelEdit -= ListView1_BeforeLabelEdit;
+					__ListView1.AfterLabelEdit -= ListView1_AfterLabelEdit;
 				}
 				__ListView1 = value;
 				if (__ListView1 != null) {
 					__ListView1.DoubleClick += ListView1_DoubleClick;
 					__ListView1.SelectedIndexChanged += ListView1_SelectedIndexChanged;
 					__ListView1.ItemActivate += ListView1_ItemActivate;
+					__ListView1.BeforeLabelEdit += ListView1_BeforeLabelEdit;
+					__ListView1.AfterLabelEdit += ListView1_AfterLabelEdit;
 				}
 			}
 		}
