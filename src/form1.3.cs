@@ -51,6 +51,18 @@ namespace FileViewNet
                 WSelItem[idx] = ListView1.Columns[idx].Name;
             }
 
+            // このＰＣとそのドライブ、保存データのＰＣのネットワーク
+            TreeNode WMyComp = TreeView1.Nodes.Add(ComputerName, ComputerName, 1, 1);
+            foreach (string WDrive in Directory.GetLogicalDrives())
+            {
+                if (Strings.Len(WDrive) <= 3)
+                {
+                    _ = WMyComp.Nodes.Add(WMyComp.FullPath + "\\" + Strings.Left(WDrive, 2) + "\\", Strings.Left(WDrive, 2), 4, 4);
+                }
+            }
+
+            WMyComp.Expand();
+            _ = TreeView1.Nodes.Add("ネットワーク", "ネットワーク", 8, 8);
             if (File.Exists(CntFile()))
             {
                 foreach (string WLine in File.ReadAllLines(CntFile()))
@@ -88,22 +100,6 @@ namespace FileViewNet
                             break;
                     }
                 }
-            }
-
-            // このＰＣとそのドライブ、保存データのＰＣのネットワーク
-            TreeNode WMyComp = TreeView1.Nodes.Add(ComputerName, ComputerName, 1, 1);
-            foreach (string WDrive in Directory.GetLogicalDrives())
-            {
-                if (Strings.Len(WDrive) <= 3)
-                {
-                    _ = WMyComp.Nodes.Add(WMyComp.FullPath + "\\" + Strings.Left(WDrive, 2) + "\\", Strings.Left(WDrive, 2), 4, 4);
-                }
-            }
-
-            WMyComp.Expand();
-            if (TreeView1.Nodes.Find("ネットワーク", false).Length == 0)
-            {
-                _ = TreeView1.Nodes.Add("ネットワーク", "ネットワーク", 8, 8);
             }
 
             TreeView1.Nodes["ネットワーク"].Expand();

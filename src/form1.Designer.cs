@@ -168,18 +168,18 @@ namespace FileViewNet
 			Label9.Location = new Point(636, 56);
 			Label9.Size = new Size(120, 18);
 			Label9.Name = "Label9";
-			Label9.Text = "";
 			//Label11
 			Label11.Location = new Point(760, 56);
 			Label11.Size = new Size(130, 18);
 			Label11.Name = "Label11";
-			Label11.Text = "";
 			//DisplayName
 			DisplayName.Location = new Point(8, 76);
 			DisplayName.Size = new Size(880, 18);
 			DisplayName.Name = "DisplayName";
 			DisplayName.Text = "";
+			Label9.Text = "○○○○○○○○○○";
 			Label9.Visible = false;
+			Label11.Text = "△△△△△△△△△△△△△△△△△△△△";
 			Label11.Visible = false;
 			//TreeView1
 			TreeView1.Location = new Point(8, 98);

@@ -285,6 +285,7 @@ int WNetOpenEnumA(int scope, int type, int usage, const NETRESOURCE *res, int *h
         enums[h].count++;
     }
     closedir(d);
+    qsort(enums[h].names, (size_t)enums[h].count, sizeof enums[h].names[0], (int (*)(const void *, const void *))strcmp);
     enums[h].open = 1;
     *handle = h + 1;
     return 0;
