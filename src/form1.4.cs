@@ -357,9 +357,11 @@ namespace FileViewNet
 
         private void Timer1_Tick(object sender, EventArgs e)
         {
-            if (WebBrowser1.ReadyState == WebBrowserReadyState.Complete)
+            // 表示が終わったらブラウザーを出す (一覧に戻すのはノードの選択)
+            if (WebBrowser1.ReadyState == WebBrowserReadyState.Complete & Operators.CompareString(WWebView, "表示完", true) != 0)
             {
                 WWebView = "表示完";
+                WebBrowser1.Visible = true;
             }
         }
 

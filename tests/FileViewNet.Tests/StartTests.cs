@@ -26,23 +26,34 @@ namespace FileViewNet.Tests
         }
 
         [Fact]
-        public void TraceSwitchWritesConnectTracesToTheErrorLog()
+        public void TraceSwitchLogsTheShareConnectAndClosingReleasesIt()
         {
             var log = Path.Combine(FormHost.AppDir, "FileViewErr.LOG");
             File.Delete(log);
-            using (var form = FormHost.Open())
+            using (var form = SearchTests.Searched())
             {
                 form.CheckBox1.Checked = true;
-                string caller = "Test";
-                bool force = true;
-                FileViewNet_Module1.DisConnectSrv("\\\\NOPC\\NOSHARE", ref caller, ref force);
-                form.CheckBox1.Checked = false;
-                FileViewNet_Module1.DisConnectSrv("\\\\NOPC\\OTHER", ref caller, ref force);
+                var pc = form.TreeView1.Nodes["ネットワーク"].Nodes["\\\\localhost@127.0.0.1"];
+                form.TreeView1.SelectedNode = pc;
+                form.TreeView1.SelectedNode = pc.Nodes[0];
+                form.Close();
             }
-            var text = File.ReadAllText(log);
-            Assert.Contains("NOSHARE", text);
-            Assert.Contains("2250", text);
-            Assert.DoesNotContain("OTHER", text);
+            var lines = File.ReadAllLines(log);
+            Assert.Contains(lines, l => l.Contains("接続成功 呼出元=CorentNode02 RemoteName=\\\\localhost\\SHARE1 User=localhost"));
+            Assert.Contains(lines, l => l.Contains("切断成功 呼出元=FormClosing RemoteName=\\\\localhost\\SHARE1"));
+        }
+
+        [Fact]
+        public void ResizeKeepsTreeAndListFitted()
+        {
+            using (var form = FormHost.Open())
+            {
+                int listWidth = form.ListView1.Width, treeHeight = form.TreeView1.Height, treeWidth = form.TreeView1.Width;
+                form.Size = new System.Drawing.Size(form.Width + 100, form.Height + 50);
+                Assert.Equal(listWidth + 100, form.ListView1.Width);
+                Assert.Equal(treeHeight + 50, form.TreeView1.Height);
+                Assert.Equal(treeWidth, form.TreeView1.Width);
+            }
         }
 
         [Fact]
