@@ -242,11 +242,21 @@ namespace FileViewNet
             TreeNode WNode = TreeView1.SelectedNode;
             foreach (string WItem in Strings.Split(WNetInfo, WStop))
             {
-                string WText = WHead + Strings.Trim(WItem);
-                if (WNode != null & Operators.CompareString(Strings.Trim(WItem), "", true) != 0 && !WNode.Nodes.ContainsKey(WNode.FullPath + "\\" + WText + "\\"))
+                if (WNode != null & Operators.CompareString(Strings.Trim(WItem), "", true) != 0)
                 {
-                    _ = WNode.Nodes.Add(WNode.FullPath + "\\" + WText + "\\", WText, WImage, WSelImage);
+                    AddNodeOnce(WNode, WHead + Strings.Trim(WItem), WImage, WSelImage);
                 }
+            }
+        }
+
+        /// <summary>
+        /// 子ノード (キーは「親の FullPath\名前\」) がまだ無ければ追加する。
+        /// </summary>
+        private static void AddNodeOnce(TreeNode WNode, string WText, int WImage, int WSelImage)
+        {
+            if (!WNode.Nodes.ContainsKey(WNode.FullPath + "\\" + WText + "\\"))
+            {
+                _ = WNode.Nodes.Add(WNode.FullPath + "\\" + WText + "\\", WText, WImage, WSelImage);
             }
         }
 
@@ -286,9 +296,9 @@ namespace FileViewNet
                     if ((WFD.dwFileAttributes & (int)FileAttribute.Directory) != 0)
                     {
                         ListView1.Items.Add(WName, 2).SubItems.AddRange(new string[] { "", vbGetFileDate(ref WFD.ftLastWriteTime) });
-                        if (WNode != null && !WNode.Nodes.ContainsKey(WNode.FullPath + "\\" + WName + "\\"))
+                        if (WNode != null)
                         {
-                            _ = WNode.Nodes.Add(WNode.FullPath + "\\" + WName + "\\", WName, 2, 3);
+                            AddNodeOnce(WNode, WName, 2, 3);
                         }
                     }
                     else
