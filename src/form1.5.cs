@@ -38,6 +38,8 @@ namespace FileViewNet
                 return;
             }
 
+            // Mono raises no SelectedIndexChanged when the list is cleared: take the current selection
+            ListView1_SelectedIndexChanged(ListView1, EventArgs.Empty);
             if (WFolda == null || WFolda.Length == 0)
             {
                 Label1.Text = Label1.Text + "ファイルが選択されていない";

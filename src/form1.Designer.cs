@@ -134,17 +134,17 @@ namespace FileViewNet
 			ComboBox1.Text = "Url";
 			//Button3
 			Button3.Location = new Point(436, 29);
-			Button3.Size = new Size(50, 23);
+			Button3.Size = new Size(50, 26);
 			Button3.Name = "Button3";
 			Button3.Text = "表示";
 			//Button1
 			Button1.Location = new Point(492, 29);
-			Button1.Size = new Size(50, 23);
+			Button1.Size = new Size(50, 26);
 			Button1.Name = "Button1";
 			Button1.Text = "戻る";
 			//Button2
 			Button2.Location = new Point(548, 29);
-			Button2.Size = new Size(50, 23);
+			Button2.Size = new Size(50, 26);
 			Button2.Name = "Button2";
 			Button2.Text = "進む";
 			//CheckBox1

@@ -376,13 +376,14 @@ int SHFileOperationA(SHFILEOPSTRUCT *op)
     const char *from = op->from, *to = op->to;
     int ret = 0;
     op->aborted = 0;
-    for (; from && *from && !ret; from += strlen(from) + 1) {
+    /* one name a call: Mono's marshalling ends pFrom at its first NUL */
+    if (from && *from) do {
         char src[MAXP], dst[MAXP];
         map_path(from, src);
         if (access(src, F_OK) != 0) { ret = 2; break; }
         if (op->func == 3) { /* FO_DELETE */
             ret = nftw(src, remove_one, 16, FTW_DEPTH | FTW_PHYS) == 0 ? 0 : 5;
-            continue;
+            break;
         }
         map_path(to, dst);
         if (op->func != 4 && is_dir(dst)) { /* into the folder, under the same name */
@@ -390,8 +391,7 @@ int SHFileOperationA(SHFILEOPSTRUCT *op)
             strncat(dst, "/", MAXP - strlen(dst) - 1);
             strncat(dst, base ? base + 1 : src, MAXP - strlen(dst) - 1);
         }
-        if ((op->flags & 0x1) && to && *to) to += strlen(to) + 1; /* FOF_MULTIDESTFILES */
-        if (strcmp(src, dst) == 0) continue;
+        if (strcmp(src, dst) == 0) break;
         if (op->func == 2) ret = copy_tree(src, dst); /* FO_COPY */
         else if (rename(src, dst) != 0) { /* FO_MOVE, FO_RENAME */
             if (errno == EXDEV && op->func == 1) {
@@ -399,7 +399,7 @@ int SHFileOperationA(SHFILEOPSTRUCT *op)
                 if (!ret) nftw(src, remove_one, 16, FTW_DEPTH | FTW_PHYS);
             } else ret = errno == ENOENT ? 3 : 5;
         }
-    }
+    } while (0);
     if (ret) { op->aborted = 1; set_err(ret); }
     return ret;
 }

@@ -60,7 +60,7 @@ namespace FileViewNet.Tests
         }
 
         [Fact]
-        public void DeleteRemovesTheSelectedFile()
+        public void DeleteRemovesTheSelectedFileAndThenSaysNothingIsSelected()
         {
             var dir = MakeFolder("a.txt", "b.txt");
             using (var form = FormHost.Open())
@@ -70,6 +70,10 @@ namespace FileViewNet.Tests
                 FormHost.Click(form, "ファイル削除S_Click");
                 Assert.Equal(new[] { "b.txt" }, Listed(form));
                 Assert.False(File.Exists(Path.Combine(dir, "a.txt")));
+                SelectItems(form);
+                FormHost.Click(form, "ファイル削除_Click");
+                Assert.Equal("[ファイル削除] [] [] ファイルが選択されていない", form.Label1.Text);
+                Assert.Equal(new[] { "b.txt" }, Listed(form));
             }
         }
 
