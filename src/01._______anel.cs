@@ -37,7 +37,7 @@ namespace FileViewNet
       short WPcIpPos = (short)Microsoft.VisualBasic.Strings.InStr(1, WPcIp, "@", CompareMethod.Text);
       if (WPcIpPos == 0 )
         return;
-      WPC = Microsoft.VisualBasic.Strings.Mid(WPcIp, 1, WPcIpPos);
+      WPC = Microsoft.VisualBasic.Strings.Mid(WPcIp, 1, WPcIpPos - 1);
       // A trailing "@" leaves nothing after it, so the IP stays empty instead of calling Right
       // with a length of zero.
       if (WPcIpPos == Microsoft.VisualBasic.Strings.Len(WPcIp) )
@@ -723,8 +723,8 @@ namespace FileViewNet
       Button1.Enabled = true;
       Button2.Enabled = true;
       WWebView = "";
-      // A string that is not an absolute URI makes the Uri constructor throw.
-      WebBrowser1.Navigate(new System.Uri( WUrlExe));
+      // An address without a scheme is taken as http, as a browser's address box does.
+      WebBrowser1.Navigate(new System.UriBuilder( WUrlExe).Uri);
       WUrlCount = 0;
       System.DateTime DeayCnt2 = Microsoft.VisualBasic.DateAndTime.Now;
       System.Windows.Forms.Application.DoEvents();

@@ -511,9 +511,9 @@ namespace FileViewNet
 					{
 						ret = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM | FORMAT_MESSAGE_IGNORE_INSERTS, 0, error, DEFAULT_LANG_ID, ref lpNameBuf, 1000, 0);
 						// Cuts at the first NUL and drops two more characters, which removes the
-						// CR LF that system messages end with. If the buffer holds no NUL, InStr
-						// returns 0 and the length becomes -3, which makes Left throw.
-						ErrorName = Conversions.ToString(error) + " " + Strings.Left(lpNameBuf, Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3);
+						// CR LF that system messages end with. An empty text (NUL at position 1)
+						// gives an empty name.
+						ErrorName = Conversions.ToString(error) + " " + Strings.Left(lpNameBuf, Math.Max(Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3, 0));
 					}
 					else
 					{
@@ -522,7 +522,7 @@ namespace FileViewNet
 				}
 				else
 				{
-					ErrorName = Conversions.ToString(REt) + " " + Strings.Left(lpNameBuf, Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3);
+					ErrorName = Conversions.ToString(REt) + " " + Strings.Left(lpNameBuf, Math.Max(Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3, 0));
 				}
 
 				msg = "　　ErrChkWNET " + CMD + " Ret=" + ErrorName + " " + RemoteName;

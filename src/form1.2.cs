@@ -184,11 +184,11 @@ namespace FileViewNet
 
                     idx = 0;
                     int lastNpc = Information.UBound(MNetNPC, 1);
-                    // The register is searched by the name followed by "@", since register keys
-                    // have the form name@address.
+                    // The register is searched by the PC name, the form PcIpSep takes from a
+                    // name@address key.
                     for (; idx <= lastNpc; idx += 1)
                     {
-                        if ((Strings.InStr(MNetNPC[idx], ipList[ipIdx] + "@", CompareMethod.Text) > 0))
+                        if ((Operators.CompareString(MNetNPC[idx], ipList[ipIdx], true) == 0))
                         {
                             break;
                         }

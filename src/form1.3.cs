@@ -80,7 +80,8 @@ namespace FileViewNet
                             MNetFLG[MNetFLG.Length - 1] = WRec[4];
                             break;
                         case "NPC":
-                            string WNKey = WRec[1], WNKind = "", WNInfo = WRec[3];
+                            // 保存したＰＣ名を「ＰＣ名@」のキーにして登録する
+                            string WNKey = WRec[1] + "@", WNKind = "", WNInfo = WRec[3];
                             WNetPcCF(ref WNKey, ref WNKind, ref WNInfo);
                             MNetSNO[MNetSNO.Length - 1] = WRec[2];
                             break;

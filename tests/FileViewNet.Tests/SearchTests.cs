@@ -48,6 +48,7 @@ namespace FileViewNet.Tests
                 Assert.Contains("Sher(SHARE1; SHARE2; );", mg[local]);
                 Assert.Contains("Grp=WORKGROUP;", mg[local]);
                 Assert.Equal(3, FormHost.Get<string[]>(form, "MNetNPC").Length);
+                Assert.Contains("\\\\localhost", FormHost.Get<string[]>(form, "MNetNPC"));
                 Assert.False(form.検索結果保存.Enabled);
                 Assert.True(form.検索開始.Enabled);
             }
@@ -97,6 +98,9 @@ namespace FileViewNet.Tests
                     Assert.Contains("\\\\PC03@", FormHost.Get<string[]>(form, "MNetHPC"));
                     Assert.Contains("ＰＣ名", FileViewNet_Module1.UserID);
                     Assert.Equal("localhost", form.TreeView1.Nodes["ネットワーク"].Nodes["\\\\localhost@127.0.0.1"].Text);
+                    // A saved PC is found again by its name, so a new search registers it once.
+                    FormHost.Click(form, "検索開始_Click");
+                    Assert.Equal(3, FormHost.Get<string[]>(form, "MNetNPC").Length);
                 }
             }
             finally

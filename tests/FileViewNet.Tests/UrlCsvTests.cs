@@ -53,6 +53,10 @@ namespace FileViewNet.Tests
                 {
                     Assert.Equal(new[] { url }, form.ComboBox1.Items.Cast<string>());
                     Assert.Contains("ＰＣ名", FileViewNet_Module1.UserID);
+                    // An address without a scheme is shown as http.
+                    form.ComboBox1.Text = "localhost/page";
+                    FormHost.Click(form, "Button3_Click");
+                    Assert.Equal(2, form.ComboBox1.Items.Count);
                 }
             }
             finally
