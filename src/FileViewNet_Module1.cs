@@ -124,7 +124,7 @@ namespace FileViewNet
 		//---windows NT --;
 		private const short NERR_BASE = 2100;
 		private const int MAX_NERR = 2999;
-		private const string DLL_NETMSG = "C:\\WINNT\\SYSTEM32\\NETMSG.DLL";
+		private static readonly string DLL_NETMSG = Environment.SystemDirectory + "\\NETMSG.DLL";
 		private const short LOAD_LIBRARY_AS_DATAFILE = 2;
 		private const short FORMAT_MESSAGE_ALLOCATE_BUFFER = 0x100;
 		private const short FORMAT_MESSAGE_ARGUMENT_ARRAY = 0x2000;
@@ -745,10 +745,7 @@ namespace FileViewNet
 			W2 = Strings.Len(WS);
 			for (; W1 <= W2; W1++)
 			{
-				// This compares the hex text as strings, not as numbers. Hex(32) is "20", so "1F"
-				// is below it but "A" is not, and code 10 (LF) survives as it is; code 160 ("A0")
-				// is above "20" and also stays.
-				if (Operators.CompareString(Conversion.Hex(Strings.Asc(Strings.Mid(WS, (int)Math.Round(W1), 1))), Conversion.Hex(32), true) < 0)
+				if (Strings.AscW(Strings.Mid(WS, (int)Math.Round(W1), 1)) < 32)
 				{
 					StringType.MidStmtStr(ref WS, (int)Math.Round(W1), 1, "!");
 				}
@@ -794,7 +791,7 @@ namespace FileViewNet
 
 			if (WError == NO_ERROR)
 			{
-				WError = GetLastError();
+				WError = Information.Err().LastDllError;
 			}
 
 			// Codes 2100-2999 are network messages kept in a separate message DLL, which is loaded

@@ -265,8 +265,7 @@ namespace FileViewNet
             var fileNo = (short)FileSystem.FreeFile();
             FileSystem.FileOpen(fileNo, FileViewNet.My.MyProject.Application.Info.DirectoryPath + "\\FileView" + Strings.Format(DateAndTime.Now, "yyyyMMddhhmmss") + ".LOG", OpenMode.Output, OpenAccess.Default, OpenShare.Default, -1);
             int lastRow = ListView1.Items.Count - 1;
-            // Starts at row 1, so the first list item is never written to the log.
-            for (row = 1; row <= lastRow; row += 1)
+            for (row = 0; row <= lastRow; row += 1)
             {
                 FileSystem.PrintLine(fileNo, ListView1.Items[row].Text);
             }
