@@ -10,7 +10,7 @@ namespace FileViewNet
 		/// </summary>
 		public static void WErrLogMake(ref string msg)
 		{
-			var fileNo = (short)FileSystem.FreeFile();
+			var fileNo = FileSystem.FreeFile();
 			FileSystem.FileOpen(fileNo, FileViewNet.My.MyProject.Application.Info.DirectoryPath + "\\FileViewErr.LOG", OpenMode.Append, OpenAccess.Default, OpenShare.Default, -1);
 			FileSystem.PrintLine(fileNo, Strings.Format(DateAndTime.Now, "yyyy/MM/dd HH:mm:ss") + " " + msg);
 			FileSystem.FileClose(fileNo);

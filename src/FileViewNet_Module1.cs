@@ -548,9 +548,9 @@ namespace FileViewNet
 		public static string FOLDA(ref string WFile)
 		{
 			string FOLDARet = default;
-			string WS, WStr1;
+			string WS;
 
-			short W1 = (short)1;
+			short W1 = 1;
 			short WLenth = 0;
 			// InStr searches from W1, so the loop stops once no backslash lies at or after W1.
 			// WLenth ends on the last backslash's position, with one pass per character. W1 is a
@@ -569,7 +569,6 @@ namespace FileViewNet
 				WS = "";
 			}
 
-			WStr1 = WFile;
 			FOLDARet = WS;
 			return FOLDARet;
 		}
@@ -850,7 +849,7 @@ namespace FileViewNet
 			// 261 characters leave room for MAX_PATH plus a terminating NUL. If a longer path is
 			// needed, SearchPath returns the size it needs and leaves the buffer unchanged.
 			string szFilePath = new string('\0', 261);
-			int pFilePart = (int)0;
+			int pFilePart = 0;
 			string tmpPath = null, tmpExt = null;
 			RetVal = SearchPath(ref tmpPath, ref FileNmame, ref tmpExt, Strings.Len(szFilePath), ref szFilePath, ref pFilePart);
 			if (RetVal != NO_ERROR)

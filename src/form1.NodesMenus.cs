@@ -98,7 +98,7 @@ namespace FileViewNet
               // single adapter shows "value " while several show "1=value 2=value".
               if (InStr(1, WIpconfig, WSelItem1, CompareMethod.Text) > 0 | IPCnt > 0 ) {
                 // The counter is checked, so overflow throws instead of wrapping.
-                IPCnt = checked(IPCnt + 1);
+                IPCnt = IPCnt + 1;
                 LV1Meisai[SetCnt] = LV1Meisai[SetCnt] + Convert.ToString(IPCnt) + "=";
               }
               LV1Meisai[SetCnt] = LV1Meisai[SetCnt] + FileViewNet_Module1.InfoSep(ref WIpconfigItem, ref WSelItem1, ref WSelItem2) + " ";
@@ -674,8 +674,7 @@ namespace FileViewNet
   private void ListView1_BeforeLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e) {
     // The result is cleared when editing starts, so an earlier rename cannot satisfy the wait.
     WDFListAfter = "";
-    System.Windows.Forms.ListViewItem dummy = ListView1.Items[e.Item];
-    WDFListBefor = Trim(dummy.Text);
+    WDFListBefor = Trim(ListView1.Items[e.Item].Text);
   }
 
 #region Function

@@ -262,7 +262,7 @@ namespace FileViewNet
         public void WLogMake()
         {
             int row;
-            var fileNo = (short)FileSystem.FreeFile();
+            var fileNo = FileSystem.FreeFile();
             FileSystem.FileOpen(fileNo, FileViewNet.My.MyProject.Application.Info.DirectoryPath + "\\FileView" + Strings.Format(DateAndTime.Now, "yyyyMMddhhmmss") + ".LOG", OpenMode.Output, OpenAccess.Default, OpenShare.Default, -1);
             int lastRow = ListView1.Items.Count - 1;
             for (row = 0; row <= lastRow; row += 1)
@@ -297,7 +297,6 @@ namespace FileViewNet
         {
             int shellResult = default;
             string command;
-            var parts = new string[5];
             if ((Operators.CompareString(WOS, "NT", true) == 0))
             {
                 // A half-width or full-width space in the path triggers the extra outer quotes.
@@ -305,12 +304,7 @@ namespace FileViewNet
                 if (((Strings.InStr(1, WFile, " ", CompareMethod.Text) > 0)
                             || (Strings.InStr(1, WFile, "　", CompareMethod.Text) > 0)))
                 {
-                    parts[0] = "cmd /c \"Attrib ";
-                    parts[1] = WAttrib;
-                    parts[2] = " \"";
-                    parts[3] = WFile;
-                    parts[4] = "\"\"";
-                    command = string.Concat(parts);
+                    command = "cmd /c \"Attrib " + WAttrib + " \"" + WFile + "\"\"";
                 }
                 else
                 {
@@ -510,7 +504,7 @@ namespace FileViewNet
             }
 
             idx = 0;
-            int lastHpc = Conversions.ToInteger(Conversions.ToShort((short)Information.UBound(MNetHPC, 1)));
+            int lastHpc = Information.UBound(MNetHPC, 1);
             for (; idx <= lastHpc; idx += 1)
             {
                 // The MNetHPC search compares the full address text, while the MNetNPC search
