@@ -371,7 +371,7 @@ namespace FileViewNet
 			public IntPtr hIcon;
 			public IntPtr iIcon;
 			public int dwAttributes;
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
 			public string szDisplayName;
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
 			public string szTypeName;
@@ -407,23 +407,22 @@ namespace FileViewNet
 			public string lpszProgressTitle;
 		}
 
-		public static int DisConnectSrv(string pstrRemoteName, ref string WCaller, ref bool WTrue)
+		public static int DisConnectSrv(string pstrRemoteName, ref string WCaller, ref bool WForce)
 		{
 			int DisConnectSrvRet;
 			string Provider = "";
 
 			// A name ending in ':' is a mapped drive letter, so the cancel also drops it from the
-			// saved profile (RESOURCE_CONNECTED holds 1, the same value as
-			// CONNECT_UPDATE_PROFILE); a UNC name only cancels the live connection.
+			// saved profile; a UNC name only cancels the live connection.
 			if (Operators.CompareString(Strings.Right(pstrRemoteName, 1), ":", true) == 0)
 			{
-				// WTrue becomes the force flag: true passes -1 (nonzero, forced even with open
+				// WForce becomes the force flag: true passes -1 (nonzero, forced even with open
 				// files), false passes 0.
-				DisConnectSrvRet = WNetCancelConnection2(ref pstrRemoteName, RESOURCE_CONNECTED, -((WTrue) ? 1 : 0));
+				DisConnectSrvRet = WNetCancelConnection2(ref pstrRemoteName, CONNECT_UPDATE_PROFILE, -((WForce) ? 1 : 0));
 			}
 			else
 			{
-				DisConnectSrvRet = WNetCancelConnection2(ref pstrRemoteName, 0, -((WTrue) ? 1 : 0));
+				DisConnectSrvRet = WNetCancelConnection2(ref pstrRemoteName, 0, -((WForce) ? 1 : 0));
 			}
 
 			// The remote name given to ErrChkWNET is always empty, so its message ends with a
@@ -479,7 +478,7 @@ namespace FileViewNet
 		/// Builds a readable message for a WNet return code. It always returns 0; the message goes
 		/// to Provider for the three commands listed below, and to the error log for any other.
 		/// </summary>
-		public static int ErrChkWNET(ref string CMD, ref int REt, ref string RemoteName, ref string Provider)
+		public static int ErrChkWNET(ref string CMD, ref int WRet, ref string RemoteName, ref string Provider)
 		{
 			int ErrChkWNETRet = default;
 			int ret, lRet;
@@ -491,9 +490,8 @@ namespace FileViewNet
 			// 1000 passed as its size keeps every write inside it.
 			lpNameBuf = new string('\0', 1024);
 
-			// STILL_ACTIVE (259) shares its value with ERROR_NO_MORE_ITEMS, so a code meaning the
-			// end of an enumeration is also passed over.
-			if (REt != NO_ERROR & REt != STILL_ACTIVE)
+			// A code meaning the end of an enumeration is also passed over.
+			if (WRet != NO_ERROR & WRet != ERROR_NO_MORE_ITEMS)
 			{
 
 				//Fixed Metod 個別のエラー情報をとる
@@ -502,7 +500,7 @@ namespace FileViewNet
 				ret = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM | FORMAT_MESSAGE_IGNORE_INSERTS, 0, error, DEFAULT_LANG_ID, ref lpNameBuf, 1000, 0);
 				// ERROR_EXTENDED_ERROR (1208) means the real code lives with the network provider,
 				// so WNetGetLastError has to be asked for it and for its text.
-				if (REt == ERROR_EXTENDED_ERROR)
+				if (WRet == ERROR_EXTENDED_ERROR)
 				{
 					// The same buffer goes in as both the error text and the provider name, so
 					// whichever write lands last stays in it; FormatMessage then writes it again.
@@ -522,7 +520,7 @@ namespace FileViewNet
 				}
 				else
 				{
-					ErrorName = Conversions.ToString(REt) + " " + Strings.Left(lpNameBuf, Math.Max(Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3, 0));
+					ErrorName = Conversions.ToString(WRet) + " " + Strings.Left(lpNameBuf, Math.Max(Strings.InStr(lpNameBuf, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 3, 0));
 				}
 
 				msg = "　　ErrChkWNET " + CMD + " Ret=" + ErrorName + " " + RemoteName;
@@ -842,7 +840,7 @@ namespace FileViewNet
 		/// Looks up a file name on the standard search order, with a null path and extension. It
 		/// returns the full path, or "" when the name is not found.
 		/// </summary>
-		public static string SFilePath(ref string FileNmame)
+		public static string SFilePath(ref string FileName)
 		{
 			string SFilePathRet = default;
 			int RetVal;
@@ -851,7 +849,7 @@ namespace FileViewNet
 			string szFilePath = new string('\0', 261);
 			int pFilePart = 0;
 			string tmpPath = null, tmpExt = null;
-			RetVal = SearchPath(ref tmpPath, ref FileNmame, ref tmpExt, Strings.Len(szFilePath), ref szFilePath, ref pFilePart);
+			RetVal = SearchPath(ref tmpPath, ref FileName, ref tmpExt, Strings.Len(szFilePath), ref szFilePath, ref pFilePart);
 			if (RetVal != NO_ERROR)
 			{
 				SFilePathRet = Strings.Left(szFilePath, Strings.InStr(szFilePath, "\0", Microsoft.VisualBasic.CompareMethod.Text) - 1);
