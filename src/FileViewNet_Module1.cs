@@ -749,11 +749,11 @@ namespace FileViewNet
 			}
 
 			W1 = 1;
-			double tempLoopVar_W1 = Strings.Len(WS);
-			for (; W1 <= tempLoopVar_W1; W1++)
+			double WLenWS = Strings.Len(WS);
+			for (; W1 <= WLenWS; W1++)
 			{
-				double tempLoopVar_W21 = Strings.Len(ChgBefor);
-				for (W2 = 1; W2 <= tempLoopVar_W21; W2++)
+				double WLenBefor = Strings.Len(ChgBefor);
+				for (W2 = 1; W2 <= WLenBefor; W2++)
 				{
 					// The compare ignores case, so 'a' matches 'A' in ChgBefor. If ChgAfter is
 					// shorter, Mid returns "" and the character does not change.

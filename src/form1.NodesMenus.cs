@@ -146,15 +146,15 @@ namespace FileViewNet
   private void CorentNode(ref System.Windows.Forms.TreeNode WNode,ref string WFulPass,ref string TaGetPC,ref string SendPC) {
     checked {
       int  WPasswordCnt = 0;
-      int  Retrun1 = 0;
-      int  PCNameCnt = 0;
-      int  DiskCnt = 0;
-      int  WidthInt = 0;
+      int  ConnectRet = 0;
+      int  SherCnt = 0;
+      int  HpcCnt = 0;
+      int  CharPos = 0;
       string  WPC2 = "";
       string[] WMeisai = null;
-      string[] dummy1 = null;
-      string[] dummy2 = null;
-      string[] dummy3 = null;
+      string[] WSherHost = null;
+      string[] WSherList = null;
+      string[] WSherKey = null;
       string[] WPCName = null;
       string  WNetInfo = "";
       string  DirA = "";
@@ -180,14 +180,14 @@ namespace FileViewNet
         if ( Node1.ImageIndex == 2 | Node1.ImageIndex == 3 ) {
           if (Microsoft.VisualBasic.Strings.InStr(1, Node1.Text, "%", CompareMethod.Text) > 0 ) {
             WFulPass = "\\" + WFulPass;
-            WidthInt = Microsoft.VisualBasic.Strings.Len(Node1.Text);
-            while ( WidthInt >= 1)
+            CharPos = Microsoft.VisualBasic.Strings.Len(Node1.Text);
+            while ( CharPos >= 1)
               {
-              if (CompareString(Microsoft.VisualBasic.Strings.Mid(Node1.Text, WidthInt, 1), "%", true) == 0 )
+              if (CompareString(Microsoft.VisualBasic.Strings.Mid(Node1.Text, CharPos, 1), "%", true) == 0 )
                 WFulPass = "\\" + WFulPass;
               else
-                WFulPass = Microsoft.VisualBasic.Strings.Mid(Node1.Text, WidthInt, 1) + WFulPass;
-              WidthInt += -1;
+                WFulPass = Microsoft.VisualBasic.Strings.Mid(Node1.Text, CharPos, 1) + WFulPass;
+              CharPos += -1;
             }
           }
           else
@@ -200,16 +200,16 @@ namespace FileViewNet
             TaGetPC = "\\\\" + Node1.Text + "@";
             // The loop runs to the upper bound of MNetHPC but also indexes MNetKPC, so both arrays
             // must be at least that long.
-            for(DiskCnt=0; DiskCnt<=Information.UBound(MNetHPC, 1); DiskCnt++)
+            for(HpcCnt=0; HpcCnt<=Information.UBound(MNetHPC, 1); HpcCnt++)
               {
-              if (Microsoft.VisualBasic.Strings.InStr(1, MNetKPC[DiskCnt], Node1.Text, CompareMethod.Text) > 0 ) {
-                TaGetPC = MNetKPC[DiskCnt];
+              if (Microsoft.VisualBasic.Strings.InStr(1, MNetKPC[HpcCnt], Node1.Text, CompareMethod.Text) > 0 ) {
+                TaGetPC = MNetKPC[HpcCnt];
                 break;
               }
               // A match in MNetHPC counts only when the MNetKPC entry at the same index is not
               // empty.
-              if ( ( CompareString(MNetKPC[DiskCnt], "", true) != 0 ) & ( Microsoft.VisualBasic.Strings.InStr(1, MNetHPC[DiskCnt], Node1.Text, CompareMethod.Text) > 0 ) ) {
-                TaGetPC = MNetHPC[DiskCnt];
+              if ( ( CompareString(MNetKPC[HpcCnt], "", true) != 0 ) & ( Microsoft.VisualBasic.Strings.InStr(1, MNetHPC[HpcCnt], Node1.Text, CompareMethod.Text) > 0 ) ) {
+                TaGetPC = MNetHPC[HpcCnt];
                 break;
               }
             }
@@ -234,7 +234,7 @@ namespace FileViewNet
       // An empty DirA sets the result to 1, which skips both the connection loop and saving the
       // share name.
       if (CompareString(DirA, "", true) == 0 )
-        Retrun1 = 1;
+        ConnectRet = 1;
       else {
         bool WForce;
         // The share connected last time is cut with force before a new one is opened, so only one
@@ -261,41 +261,41 @@ namespace FileViewNet
           if ( WNode.ImageIndex == 17 | WNode.ImageIndex == 18 ) {
             WWord1 = "PRINT";
             WWord2 = "CorentNode01";
-            Retrun1 = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
+            ConnectRet = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
           }
           else {
             WWord1 = "";
             WWord2 = "CorentNode02";
-            Retrun1 = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
+            ConnectRet = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
           }
           // On 1219 the existing connection to that path is cut with force and the same account is
           // tried once more.
-          if (Retrun1 == 1219 ) {
+          if (ConnectRet == 1219 ) {
             WWord1 = "CorentNode02";
             WForce = true;
             FileViewNet_Module1.DisConnectSrv(DirA, ref WWord1, ref WForce);
             if ( WNode.ImageIndex == 17 | WNode.ImageIndex == 18 ) {
               WWord1 = "PRINT";
               WWord2 = "CorentNode03";
-              Retrun1 = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
+              ConnectRet = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
             }
             else {
               WWord1 = "";
               WWord2 = "CorentNode04";
-              Retrun1 = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
+              ConnectRet = FileViewNet_Module1.ConnectSrv(DirA, WPC2, WPass, "", ref WWord1, ref WWord2);
             }
           }
           // 0 ends the search on success; 53 and 64 also end it, since later accounts are not
           // tried for those codes.
-          if (Retrun1 == 0 )
+          if (ConnectRet == 0 )
             break;
-          else if ( Retrun1 == 53 | Retrun1 == 64 )
+          else if ( ConnectRet == 53 | ConnectRet == 64 )
             break;
         }
       }
       // 1219 is also treated as connected, so the share name is saved even when the retry did not
       // clear it.
-      if ( Retrun1 == 0 | Retrun1 == 1219 )
+      if ( ConnectRet == 0 | ConnectRet == 1219 )
         WSherName = DirA;
       // When the target and sender differ, SendPC is rebuilt as the target text up to its "@" plus
       // "@".
@@ -345,24 +345,24 @@ namespace FileViewNet
           // With no folder path the computer itself was picked, so its disks, printers and shares
           // are listed from the stored network info.
           if (CompareString(WFulPass, "", true) == 0 ) {
-            for(DiskCnt=0; DiskCnt<=Information.UBound(MNetHPC, 1); DiskCnt++)
+            for(HpcCnt=0; HpcCnt<=Information.UBound(MNetHPC, 1); HpcCnt++)
               {
-              if (Microsoft.VisualBasic.Strings.InStr(1, MNetHPC[DiskCnt], SendPC, CompareMethod.Text) > 0 ) {
+              if (Microsoft.VisualBasic.Strings.InStr(1, MNetHPC[HpcCnt], SendPC, CompareMethod.Text) > 0 ) {
                 WWord1 = "Disk(";
                 WWord2 = ");";
-                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[DiskCnt], ref WWord1, ref WWord2);
+                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[HpcCnt], ref WWord1, ref WWord2);
                 WWord1 = "";
                 WWord2 = " ";
                 DriveSep(ref WNetInfo, ref WWord1, ref WWord2);
                 WWord1 = "PRINT(";
                 WWord2 = ");";
-                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[DiskCnt], ref WWord1, ref WWord2);
+                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[HpcCnt], ref WWord1, ref WWord2);
                 WWord1 = "";
                 WWord2 = ";";
                 PRINTSep(ref WNetInfo, ref WWord1, ref WWord2);
                 WWord1 = "Sher(";
                 WWord2 = ");";
-                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[DiskCnt], ref WWord1, ref WWord2);
+                WNetInfo = FileViewNet_Module1.InfoSep(ref MNetMG[HpcCnt], ref WWord1, ref WWord2);
                 WWord1 = "";
                 WWord2 = ";";
                 // When no share list is stored, one is fetched live, and only if the PC's IP can
@@ -378,23 +378,23 @@ namespace FileViewNet
                     // Each one-element array is created fresh so PcNmGET works on this single PC.
                     WMeisai = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(WMeisai,new string[1]);
                     WPCName = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(WPCName,new string[1]);
-                    dummy1 = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(dummy1,new string[1]);
-                    dummy2 = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(dummy2,new string[1]);
-                    dummy3 = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(dummy3,new string[1]);
+                    WSherHost = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(WSherHost,new string[1]);
+                    WSherList = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(WSherList,new string[1]);
+                    WSherKey = (string[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(WSherKey,new string[1]);
                     WWord1 = "";
                     WWord2 = "@";
-                    dummy1[0] = FileViewNet_Module1.InfoSep(ref SendPC, ref WWord1, ref WWord2);
-                    dummy2[0] = "";
-                    dummy3[0] = fKey;
+                    WSherHost[0] = FileViewNet_Module1.InfoSep(ref SendPC, ref WWord1, ref WWord2);
+                    WSherList[0] = "";
+                    WSherKey[0] = fKey;
                     WWord1 = "4";
-                    PcNmGET(ref WWord1, ref WMeisai, ref WPCName, ref dummy1, ref dummy2, ref dummy3);
+                    PcNmGET(ref WWord1, ref WMeisai, ref WPCName, ref WSherHost, ref WSherList, ref WSherKey);
                     // Shares are gathered only when PcNmGET did not report that an install is
                     // needed.
                     if (Microsoft.VisualBasic.Strings.InStr(Label1.Text, "インストール必要", CompareMethod.Text) == 0 ) {
-                      for(PCNameCnt=0; PCNameCnt<=Information.UBound(dummy2, 1); PCNameCnt++)
+                      for(SherCnt=0; SherCnt<=Information.UBound(WSherList, 1); SherCnt++)
                         {
-                        if (CompareString(dummy2[PCNameCnt], "", true) != 0)
-                          WNetInfo = WNetInfo + dummy2[PCNameCnt] + "; ";
+                        if (CompareString(WSherList[SherCnt], "", true) != 0)
+                          WNetInfo = WNetInfo + WSherList[SherCnt] + "; ";
                       }
                     }
                   }
