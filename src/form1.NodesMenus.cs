@@ -13,7 +13,6 @@ namespace FileViewNet
   internal partial class form1 : System.Windows.Forms.Form
   {
 
-#region Method1
 //***********************************************************
 // サブ名  ：００ー０５８　ＬＡＮのパソコン名ToＩＰを取得
 // 機能説明：渡された引数をパソコン名、IPに分割
@@ -140,9 +139,6 @@ namespace FileViewNet
     return ValidateDirRet;
   }
 
-#endregion
-
-#region Method2
   private void CorentNode(ref System.Windows.Forms.TreeNode WNode,ref string WFulPass,ref string TaGetPC,ref string SendPC) {
     checked {
       int  WPasswordCnt = 0;
@@ -479,8 +475,6 @@ namespace FileViewNet
     return vbGetFileSizeKBStrRet;
   }
 
-#endregion
-
 #region TreeView
 //***********************************************************
 // サブ名　：１４５－３００　ＴｒｅｅＶｉｅｗ１＿Ｂｅｆｏｒｅ＿Ｓｅｌｅｃｔ
@@ -494,7 +488,7 @@ namespace FileViewNet
   }
 #endregion
 
-#region 検索終了_Click
+#region 検索開始_Click・検索終了_Click
   //***********************************************************
   // サブ名　：１２５－９００　検索開始_Click
   // 機能説明　　：
@@ -571,7 +565,7 @@ namespace FileViewNet
 
 #region ファイル処理
   //***********************************************************
-  // サブ名　：１４３－３００　ファイル削除ToolStripMenuItem_Click
+  // サブ名　：１４３－３００　ファイル削除_Click
   // 機能説明　　：
   // 備考　　　　：
   // 引数｜機能　　　｜内容                  
@@ -584,7 +578,7 @@ namespace FileViewNet
     MenuChek("ファイル削除", "S");
   }
   //***********************************************************
-  // サブ名　：１３９－２９６　ファイルコピーToolStripMenuItem_Click　１
+  // サブ名　：１３９－２９６　ファイルコピー_Click
   // 機能説明　　：
   // 備考　　　　：
   // 引数｜機能　　　｜内容                  
@@ -597,7 +591,7 @@ namespace FileViewNet
     MenuChek("ファイルコピー", "S");
   }
   //***********************************************************
-  // サブ名　：１３９－２９８　ToolStripMenuItem3_Click
+  // サブ名　：１３９－２９８　ファイル移動_Click
   // 機能説明　　：ファイル移動
   // 備考　　　　：
   // 引数｜機能　　　｜内容                  
@@ -610,7 +604,7 @@ namespace FileViewNet
     MenuChek("ファイル移動", "S");
   }
   //***********************************************************
-  // サブ名　：１３９－２９７　ToolStripMenuItem9_Click
+  // サブ名　：１３９－２９７　ファイル名変更_Click
   // 機能説明　　：
   // 備考　　　　：
   // 引数｜機能　　　｜内容                  
@@ -637,7 +631,7 @@ namespace FileViewNet
 
 
   //***********************************************************
-  // サブ名　：１３９－３００　ToolStripMenuItem1_Click
+  // サブ名　：１３９－３００　ファイル貼り付け_Click
   // 機能説明　　：
   // 備考　　　　：
   // 引数｜機能　　　｜内容                  
@@ -650,7 +644,7 @@ namespace FileViewNet
     Mファイル貼り付け("S");
   }
   //***********************************************************
-  // サブ名　：１３９－３００　コピー
+  // サブ名　：１３９－３００　MenuChek
   // 機能説明　：依頼する処理をセットして実行
   // 備考　　　：
   // 変数説明　： 
@@ -677,9 +671,8 @@ namespace FileViewNet
     WDFListBefor = Trim(ListView1.Items[e.Item].Text);
   }
 
-#region Function
   //***********************************************************  
-  // サブ名　：１４１－２９５　ToolStripMenuItem5_Click
+  // サブ名　：１４１－２９５　WTreeSelect
   // 機能説明　：指定Node選択
   // 変数説明： 
   // 引数｜機能｜内容
@@ -698,8 +691,6 @@ namespace FileViewNet
     System.Windows.Forms.Application.DoEvents();
     WSelect = "";
   }
-#endregion
-
 
   //***********************************************************
   // サブ名　：１５６－０２３　表示
